@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class şırınga : MonoBehaviour
+{
+    public float kalpmove = 2f;
+    public Vector2 movement;
+    private Rigidbody2D rb;
+    private Transform player;
+    private Animator Camera;
+
+    void Start()
+    {
+        rb = GetComponent<Rigidbody2D>();
+        player = GameObject.FindGameObjectWithTag("Player").GetComponent<Transform>();
+
+
+        Destroy(gameObject,3f);
+
+        Camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+       Vector2.Distance(transform.position, player.position);
+
+        Vector3 dir = (player.position - transform.position);
+        dir.Normalize();
+        movement = dir;
+
+        MovePosition(movement);
+    }
+
+    void MovePosition(Vector2 Distance)
+    {
+        rb.MovePosition((Vector2)transform.position + (Distance * kalpmove * Time.deltaTime));
+    }
+
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.gameObject.name == "kılıç")
+        {
+
+
+            Destroy(gameObject);
+            Camera.SetBool("shake", true);
+        }
+
+    }
+}

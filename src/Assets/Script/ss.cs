@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class ss : MonoBehaviour
+{
+    private void OnCollisionEnter2D(Collision2D collision)
+    {
+        if (collision.gameObject.name == "sağ")
+        {
+            SceneManager.LoadScene("oda sahnesi");
+        }
+    }
+}

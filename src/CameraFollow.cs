@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CameraFollow : MonoBehaviour
+{
+    public Transform player;
+    void Update()
+    {
+        this.transform.position = player.transform.position;
+
+    }
+}

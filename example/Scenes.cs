@@ -368,7 +368,7 @@ public static class Scenes
     }
 }
 
-// Stands in for the animation clips: the piece (a sword or a fist) is out at its owner while the flag is on.
+// Stands in for the animation clips: the piece (a sword or a fist, 2 wide) is out at its owner while the flag is on.
 public class Clip : MonoBehaviour
 {
     public Animator anim;

@@ -50,7 +50,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
     }
 
     public struct Color32
@@ -64,7 +63,5 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
-
-        public override string ToString() => $"({r}, {g}, {b}, {a})";
     }
 }

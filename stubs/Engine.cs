@@ -35,16 +35,21 @@ namespace UnityEngine
         // Forgets everything: objects, scenes, assets, time and input.
         public static void Reset()
         {
-            objects.Clear(); scenes.Clear(); resources.Clear(); routines.Clear(); dying.Clear(); touching.Clear();
-            log.Clear(); Input.held.Clear(); Input.before.Clear();
+            Drop();
+            scenes.Clear(); resources.Clear(); log.Clear(); Input.held.Clear(); Input.before.Clear();
             nextScene = scene = null; time = 0; frame = 0;
+        }
+
+        static void Drop()
+        {
+            foreach (var go in objects) go.destroyed = true;
+            objects.Clear(); routines.Clear(); dying.Clear(); touching.Clear();
         }
 
         // Drops every object of the current scene and builds the scene registered under that name.
         public static void Open(string name)
         {
-            foreach (var go in objects) go.destroyed = true;
-            objects.Clear(); routines.Clear(); dying.Clear(); touching.Clear();
+            Drop();
             scene = name;
             log.Add("scene " + name);
             scenes[name]();
@@ -54,14 +59,14 @@ namespace UnityEngine
         {
             frame++;
             time += Time.deltaTime;
-            var fresh = Behaviours().Where(b => !b.started).ToList();
+            var fresh = Live<MonoBehaviour>().Where(b => !b.started).ToList();
             foreach (var b in fresh)
                 if (!b.awoken && b.gameObject.live) { b.awoken = true; Call(b, "Awake"); }
             foreach (var b in fresh)
                 if (!b.started && b.gameObject.live) { b.started = true; Call(b, "Start"); }
-            foreach (var b in Behaviours()) if (b.started && b.gameObject.live && b.enabled) Call(b, "FixedUpdate");
+            Each("FixedUpdate");
             Physics();
-            foreach (var b in Behaviours()) if (b.started && b.gameObject.live && b.enabled) Call(b, "Update");
+            Each("Update");
             foreach (var r in routines.ToList())
             {
                 if (r.owner.gameObject.destroyed) { routines.Remove(r); continue; }
@@ -85,9 +90,16 @@ namespace UnityEngine
             Input.before = new HashSet<KeyCode>(Input.held);
         }
 
-        static List<MonoBehaviour> Behaviours()
+        // The components of that type on the scene's active objects, as they stand now.
+        static List<T> Live<T>()
         {
-            return objects.Where(o => o.live).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            return objects.Where(o => o.live).SelectMany(o => o.components.OfType<T>()).ToList();
+        }
+
+        // Sends a per-frame message to each started, enabled behaviour whose object is still active.
+        static void Each(string message)
+        {
+            foreach (var b in Live<MonoBehaviour>()) if (b.started && b.gameObject.live && b.enabled) Call(b, message);
         }
 
         internal static void Start(MonoBehaviour owner, IEnumerator body)
@@ -112,13 +124,13 @@ namespace UnityEngine
 
         static void Physics()
         {
-            foreach (var rb in objects.Where(o => o.live).SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList())
+            foreach (var rb in Live<Rigidbody2D>())
             {
                 rb.velocity += rb.force * Time.fixedDeltaTime;
                 rb.force = Vector2.zero;
                 rb.transform.position += (Vector3)(rb.velocity * Time.fixedDeltaTime);
             }
-            var boxes = objects.Where(o => o.live).SelectMany(o => o.components.OfType<BoxCollider2D>()).ToList();
+            var boxes = Live<BoxCollider2D>();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)

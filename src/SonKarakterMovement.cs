@@ -86,7 +86,7 @@ public class Playermmovement : MonoBehaviour
             sp.color = new Color32(255, 120, 120, 150);
         }
 
-        if(can <= 0.1)
+        if(can <= 0.1 && sp.enabled)
         {
             sp.enabled = false;
             StartCoroutine(Respawn());

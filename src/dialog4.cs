@@ -89,6 +89,8 @@ public class Dialog4 : MonoBehaviour
         if (em.enemyCan <= 0)
         {
             index = 4;
+            StopAllCoroutines();
+            textdisplay.text = "";
 
             textdisplay.enabled = true;
             textbackground.SetActive(true);

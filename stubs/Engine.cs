@@ -109,6 +109,11 @@ namespace UnityEngine
             Next(r);
         }
 
+        internal static void Stop(MonoBehaviour owner)
+        {
+            routines.RemoveAll(r => r.owner == owner);
+        }
+
         static void Next(Routine r)
         {
             if (!r.body.MoveNext()) { routines.Remove(r); return; }

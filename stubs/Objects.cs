@@ -112,6 +112,11 @@ namespace UnityEngine
         {
             Engine.Start(this, routine);
         }
+
+        public void StopAllCoroutines()
+        {
+            Engine.Stop(this);
+        }
     }
 
     public class Transform : Component

@@ -209,26 +209,30 @@ public class GameTests
         Assert.Equal("New Scene", Engine.scene);
     }
 
-    [Fact]
-    public void PlayerHealthFallsToRespawnAndTheSquarePushes()
+    [Theory]
+    [InlineData("SampleScene", "kalp(Clone)")]
+    [InlineData("hastahane", "şırınga(Clone)")]
+    public void PlayerHealthFallsToRespawnAndTheSquarePushes(string scene, string thrown)
     {
-        Fight("SampleScene");
-        var pm = Get<Playermovement3>("oyuncu");
+        Fight(scene);
+        Func<int> can = scene == "SampleScene" ? () => Get<Playermovement3>("oyuncu").can : () => Get<Playermmovement>("oyuncu").can;
         var sp = Get<SpriteRenderer>("oyuncu");
-        Assert.Equal(9, pm.can);
+        Assert.Equal(9, can());
         Hit(10);
         Wait(0.5f);
         Engine.log.Clear();
         Wait(5f, KeyCode.Mouse0);
-        Assert.True(Logged("kalp(Clone) destroyed") && Logged("kamera shake = true"));
-        Assert.Equal(9, pm.can);
-        WaitUntil(() => pm.can == 6);
+        Assert.True(Logged(thrown + " destroyed") && Logged("kamera shake = true"));
+        Assert.Equal(9, can());
+        Wait(0.4f);
+        Assert.False(Get<Animator>("kamera").GetBool("shake"));
+        WaitUntil(() => can() == 6);
         Wait(0.02f);
         Assert.Equal(new Color32(255, 190, 190, 210), sp.color);
         WaitUntil(() => !sp.enabled);
-        Wait(2.2f);
+        Wait(1.1f);
         Assert.True(sp.enabled);
-        Assert.Equal(10, pm.can);
+        Assert.Equal(10, can());
         Assert.Equal(0, X("oyuncu"));
         Wait(0.42f, KeyCode.A);
         Wait(0.02f);

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class şırınga : MonoBehaviour
@@ -44,8 +45,16 @@ public class şırınga : MonoBehaviour
 
 
             Destroy(gameObject);
-            Camera.SetBool("shake", true);
+            // the syringe is gone at the end of this frame, so the player's script runs the shake
+            player.GetComponent<MonoBehaviour>().StartCoroutine(sarsıntı());
         }
 
+    }
+
+    IEnumerator sarsıntı()
+    {
+        Camera.SetBool("shake", true);
+        yield return new WaitForSeconds(0.3f);
+        Camera.SetBool("shake", false);
     }
 }

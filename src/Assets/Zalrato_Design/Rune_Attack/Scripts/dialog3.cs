@@ -84,6 +84,8 @@ public class dialog3 : MonoBehaviour
         if (em.enemyCan <= 0)
         {        
         index = 4;
+        StopAllCoroutines();
+        textdisplay.text = "";
         textdisplay.enabled = true;
         textbackground.SetActive(true);
         sa2();

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class kalpsettings : MonoBehaviour
@@ -35,7 +36,14 @@ public class kalpsettings : MonoBehaviour
         if (collision.gameObject.name == "kılıç")
         {
             Destroy(gameObject);
-            Camera.SetBool("shake", true);
+            // the heart is gone at the end of this frame, so the player's script runs the shake
+            player.GetComponent<MonoBehaviour>().StartCoroutine(sarsıntı());
         }
+    }
+    IEnumerator sarsıntı()
+    {
+        Camera.SetBool("shake", true);
+        yield return new WaitForSeconds(0.3f);
+        Camera.SetBool("shake", false);
     }
 }

@@ -88,7 +88,7 @@ public class sonmovement : MonoBehaviour
         {
             sp.color = new Color32(255, 120, 120, 150);
         }
-        if(can <= 0.1f)
+        if(can <= 0.1f && sp.enabled)
         {
             sp.enabled = false;
             StartCoroutine(bk());

@@ -49,7 +49,7 @@ public static class Scenes
     static void Giriş()
     {
         var player = Player(out _);
-        var movement = player.AddComponent<mmovemennt>();
+        var movement = player.AddComponent<girişmovement>();
         movement.rb = player.GetComponent<Rigidbody2D>();
         movement.speed = 250;
         Box("duvar", 3, 0, false, h: 3);
@@ -220,8 +220,8 @@ public static class Scenes
         var square = Box("square", -3, 0, true);
         var silüet = Box("silüet", 9, 0, false);
         var pm = player.AddComponent<sonmovement>();
-        player.AddComponent<ss>();
-        var di = Make("ddddd").AddComponent<ddddd>();
+        player.AddComponent<sağçıkış>();
+        var di = Make("sondialog").AddComponent<sondialog>();
         var yy = Make("sonyıldırım").AddComponent<sonyıldırım>();
         var s = silüet.AddComponent<silüetmovement>();
         var secim = Make("Secimmanager").AddComponent<Secimmanager>();

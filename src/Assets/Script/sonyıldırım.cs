@@ -6,7 +6,7 @@ public class sonyıldırım : MonoBehaviour
 {
     public sonmovement pmY;
 
-    public ddddd texts;
+    public sondialog texts;
     public GameObject sp;
     public GameObject tetik;
 

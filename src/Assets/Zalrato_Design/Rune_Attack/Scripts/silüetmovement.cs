@@ -21,7 +21,7 @@ public class silüetmovement : MonoBehaviour
     public GameObject ışık;
     public Animator cam;
     public sonyıldırım yy;
-    public ddddd ind;
+    public sondialog ind;
     // Start is called before the first frame update
     void Start()
     {

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class sonmovement : MonoBehaviour
 {
     [Header("-----Others-----")]
-    public ddddd di;
+    public sondialog di;
     public SpriteRenderer sp;
     public Transform spawner;
     public Transform sq;

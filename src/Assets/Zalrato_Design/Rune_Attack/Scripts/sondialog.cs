@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using TMPro;
 
-public class ddddd : MonoBehaviour
+public class sondialog : MonoBehaviour
 {
     public string[] sentences;
     public int index;

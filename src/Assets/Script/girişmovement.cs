@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-public class mmovemennt : MonoBehaviour
+public class girişmovement : MonoBehaviour
 {
 
     public Rigidbody2D rb;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-public class ss : MonoBehaviour
+public class sağçıkış : MonoBehaviour
 {
     private void OnCollisionEnter2D(Collision2D collision)
     {

@@ -31,9 +31,9 @@ public class AudioManager : MonoBehaviour
         }
     }
 
-    public static void StopSound (string clip2)
+    public static void StopSound (string clip)
     {
-        switch (clip2)
+        switch (clip)
         {
 
             case "step":

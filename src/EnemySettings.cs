@@ -138,9 +138,9 @@ public class EnemySettings : MonoBehaviour
         rb.velocity = Vector3.zero;
     }
 
-    void MovePosition(Vector2 Distance)
+    void MovePosition(Vector2 direction)
     {
-        rb.MovePosition((Vector2)transform.position + (Distance * MoveSpeed * Time.deltaTime));
+        rb.MovePosition((Vector2)transform.position + (direction * MoveSpeed * Time.deltaTime));
 
     }
 

@@ -144,9 +144,9 @@ public class PlayerMovement : MonoBehaviour
         }
     }
 
-    private void OnTriggerExit2D(Collider2D collisionX)
+    private void OnTriggerExit2D(Collider2D collision)
     {
-        if(collisionX.gameObject.tag == "Dia")
+        if(collision.gameObject.tag == "Dia")
         {
             devamtext.enabled = false;
             pyf.izin = true;
@@ -154,7 +154,7 @@ public class PlayerMovement : MonoBehaviour
             dial.index = 2;
         }
 
-        if (collisionX.gameObject.name == "kapı")
+        if (collision.gameObject.name == "kapı")
         {
             devamtext.enabled = false;
             pyf.izin = true;

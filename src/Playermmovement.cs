@@ -102,14 +102,14 @@ public class Playermmovement : MonoBehaviour
         StartCoroutine(AttackRoutine());
     }
     
-    void OnTriggerEnter2D(Collider2D asd)
+    void OnTriggerEnter2D(Collider2D collision)
     {
-        if (asd.gameObject.name == "tetik")
+        if (collision.gameObject.name == "tetik")
         {
             ani.efekt3(ışık);
         }
 
-        if (asd.gameObject.name == "yumruk")
+        if (collision.gameObject.name == "yumruk")
         {
 
 
@@ -117,15 +117,15 @@ public class Playermmovement : MonoBehaviour
 
         }
 
-        if(asd.gameObject.tag == "kalpp")
+        if(collision.gameObject.tag == "kalpp")
         {
             can--;
-            Destroy(asd.gameObject);
+            Destroy(collision.gameObject);
         }
     }
-    void OnCollisionEnter2D(Collision2D collisionE)
+    void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collisionE.gameObject.name == "square")
+        if (collision.gameObject.name == "square")
         {
             if (sq.transform.position.x < 0)
             {

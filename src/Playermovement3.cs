@@ -106,14 +106,14 @@ public class Playermovement3 : MonoBehaviour
         StartCoroutine(AttackRoutine());
     }
 
-    void OnTriggerEnter2D(Collider2D asd)
+    void OnTriggerEnter2D(Collider2D collision)
     {
-        if (asd.gameObject.name == "tetik2")
+        if (collision.gameObject.name == "tetik2")
         {
             ani.efekt3(ışık);
         }
 
-        if (asd.gameObject.name == "yumruk")
+        if (collision.gameObject.name == "yumruk")
         {
 
 
@@ -121,15 +121,15 @@ public class Playermovement3 : MonoBehaviour
 
         }
 
-        if (asd.gameObject.tag == "kalpp")
+        if (collision.gameObject.tag == "kalpp")
         {
             can--;
-            Destroy(asd.gameObject);
+            Destroy(collision.gameObject);
         }
     }
-    void OnCollisionEnter2D(Collision2D collisionE)
+    void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collisionE.gameObject.name == "square")
+        if (collision.gameObject.name == "square")
         {
             if (sq.transform.position.x < 0)
             {

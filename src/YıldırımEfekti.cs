@@ -35,23 +35,23 @@ public class YıldırımEfekti : MonoBehaviour
 
         }
     }
-    public void efektoff(GameObject yıldırım2)
+    public void efektoff(GameObject yıldırım)
     {
         StartCoroutine(FlashOff());
 
         IEnumerator FlashOff()
         {
             pm.yürü = false;
-            yıldırım2.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım2.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.2f);
-            yıldırım2.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(0.1f);
-            yıldırım2.SetActive(true);
+            yıldırım.SetActive(true);
             sp.SetActive(false);
             yield return new WaitForSeconds(0.1f);
-            yıldırım2.SetActive(false);
+            yıldırım.SetActive(false);
             pm.yürü = true;
             tetik.SetActive(false);
            

@@ -19,9 +19,9 @@ public class sonyıldırım : MonoBehaviour
 
     public void efekt(GameObject yıldırım)
     {
-        StartCoroutine(efktt());
+        StartCoroutine(FlashOn());
 
-        IEnumerator efktt()
+        IEnumerator FlashOn()
         {
             pmY.yürü = false;
             yıldırım.SetActive(true);
@@ -37,25 +37,25 @@ public class sonyıldırım : MonoBehaviour
             pmY.izin = true;
         }
     }
-    public void efektoff(GameObject yıldırım2)
+    public void efektoff(GameObject yıldırım)
     {
-        StartCoroutine(efktt());
+        StartCoroutine(FlashOff());
 
-        IEnumerator efktt()
+        IEnumerator FlashOff()
         {
             pmY.yürü = false;
-            yıldırım2.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım2.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.2f);
-            yıldırım2.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(.1f);
-            yıldırım2.SetActive(true);
+            yıldırım.SetActive(true);
             
             
             sp.SetActive(false);
             yield return new WaitForSeconds(.1f);
-            yıldırım2.SetActive(false);
+            yıldırım.SetActive(false);
             pmY.yürü = true;
             tetik.SetActive(false);
         }

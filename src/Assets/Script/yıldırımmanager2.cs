@@ -14,81 +14,81 @@ public class yıldırımmanager2 : MonoBehaviour
         
     }
 
-    public void efekt3(GameObject yıldırım3)
+    public void efekt3(GameObject yıldırım)
     {
-        StartCoroutine(efktt());
+        StartCoroutine(Flash());
 
-        IEnumerator efktt()
+        IEnumerator Flash()
         {
             pm3.yürü = false;
             pm3.izin = false;
-            yıldırım3.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım3.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(.2f);
-            yıldırım3.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım3.SetActive(false);
+            yıldırım.SetActive(false);
             texts.sa2();
             
         }
     }
-    public void efkt(GameObject yıldırım33)
+    public void efkt(GameObject yıldırım)
     {
-        StartCoroutine(dfkt());
+        StartCoroutine(Flash());
 
-        IEnumerator dfkt()
+        IEnumerator Flash()
         {
             
-            yıldırım33.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım33.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(.2f);
-            yıldırım33.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım33.SetActive(false);
+            yıldırım.SetActive(false);
             
 
         }
     }
-    public void efektsa(GameObject yıldırım22)
+    public void efektsa(GameObject yıldırım)
     {
-        StartCoroutine(efktt());
+        StartCoroutine(Flash());
 
-        IEnumerator efktt()
+        IEnumerator Flash()
         {
-            yıldırım22.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım22.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(.2f);
-            yıldırım22.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım22.SetActive(false);
+            yıldırım.SetActive(false);
 
             pm3.yürü = true;
             pm3.izin = true;
             tetik.SetActive(false);
         }
     }
-    public void efekt3off(GameObject yıldırım3off)
+    public void efekt3off(GameObject yıldırım)
     {
-        StartCoroutine(efktt());
+        StartCoroutine(Flash());
 
-        IEnumerator efktt()
+        IEnumerator Flash()
         {
-            yıldırım3off.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.1f);
-            yıldırım3off.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(.2f);
-            yıldırım3off.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(.1f);
-            yıldırım3off.SetActive(true);
+            yıldırım.SetActive(true);
             texts.sa2();
 
             pm3.yürü = true;
             pm3.izin = true;
             yield return new WaitForSeconds(.1f);
-            yıldırım3off.SetActive(false);
+            yıldırım.SetActive(false);
 
         }
     }

@@ -7,7 +7,7 @@ public class şırınga : MonoBehaviour
     public Vector2 movement;
     private Rigidbody2D rb;
     private Transform player;
-    private Animator Camera;
+    private Animator cam;
 
     void Start()
     {
@@ -17,7 +17,7 @@ public class şırınga : MonoBehaviour
 
         Destroy(gameObject,3f);
 
-        Camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Animator>();
+        cam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Animator>();
     }
 
     // Update is called once per frame
@@ -32,9 +32,9 @@ public class şırınga : MonoBehaviour
         MovePosition(movement);
     }
 
-    void MovePosition(Vector2 Distance)
+    void MovePosition(Vector2 direction)
     {
-        rb.MovePosition((Vector2)transform.position + (Distance * kalpmove * Time.deltaTime));
+        rb.MovePosition((Vector2)transform.position + (direction * kalpmove * Time.deltaTime));
     }
 
 
@@ -46,15 +46,15 @@ public class şırınga : MonoBehaviour
 
             Destroy(gameObject);
             // the syringe is gone at the end of this frame, so the player's script runs the shake
-            player.GetComponent<MonoBehaviour>().StartCoroutine(sarsıntı());
+            player.GetComponent<MonoBehaviour>().StartCoroutine(ShakeCamera());
         }
 
     }
 
-    IEnumerator sarsıntı()
+    IEnumerator ShakeCamera()
     {
-        Camera.SetBool("shake", true);
+        cam.SetBool("shake", true);
         yield return new WaitForSeconds(0.3f);
-        Camera.SetBool("shake", false);
+        cam.SetBool("shake", false);
     }
 }

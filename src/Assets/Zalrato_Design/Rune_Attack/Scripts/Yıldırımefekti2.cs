@@ -17,20 +17,20 @@ public class Yıldırımefekti2 : MonoBehaviour
           
     }
 
-    public void efekt3(GameObject yıldırım3)
+    public void efekt3(GameObject yıldırım)
     {
-        StartCoroutine(bv());
-        IEnumerator bv()
+        StartCoroutine(Flash());
+        IEnumerator Flash()
         {
             pm3.yürü = false;
             pm3.izin = false;
-            yıldırım3.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım3.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(0.2f);
-            yıldırım3.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım3.SetActive(false);
+            yıldırım.SetActive(false);
 
             texts.sa2();
         }
@@ -38,34 +38,34 @@ public class Yıldırımefekti2 : MonoBehaviour
     }
  
  
-    public void efkt(GameObject yıldırım33)
+    public void efkt(GameObject yıldırım)
     {
-        StartCoroutine(bw());
-        IEnumerator bw()
+        StartCoroutine(Flash());
+        IEnumerator Flash()
         {
-            yıldırım33.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım33.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(0.2f);
-            yıldırım33.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım33.SetActive(false);
+            yıldırım.SetActive(false);
         }
 
     }
 
-    public void efektsa(GameObject yıldırım22)
+    public void efektsa(GameObject yıldırım)
     {
-        StartCoroutine(bx());
-        IEnumerator bx()
+        StartCoroutine(Flash());
+        IEnumerator Flash()
         {
-            yıldırım22.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım22.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(0.2f);
-            yıldırım22.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım22.SetActive(false);
+            yıldırım.SetActive(false);
             pm3.yürü = true;
             pm3.izin = true;
             tetik2.SetActive(false);
@@ -73,23 +73,23 @@ public class Yıldırımefekti2 : MonoBehaviour
 
     }
 
-    public void efekt3off(GameObject yıldırım3off)
+    public void efekt3off(GameObject yıldırım)
     {
-        StartCoroutine(by());
-        IEnumerator by()
+        StartCoroutine(Flash());
+        IEnumerator Flash()
         {
-            yıldırım3off.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.1f);
-            yıldırım3off.SetActive(true);
+            yıldırım.SetActive(true);
             yield return new WaitForSeconds(0.2f);
-            yıldırım3off.SetActive(false);
+            yıldırım.SetActive(false);
             yield return new WaitForSeconds(0.1f);
-            yıldırım3off.SetActive(true);
+            yıldırım.SetActive(true);
             texts.sa2();
             pm3.yürü = true;
             pm3.izin = true;
             yield return new WaitForSeconds(0.1f);
-            yıldırım3off.SetActive(false);
+            yıldırım.SetActive(false);
         }
     }
     

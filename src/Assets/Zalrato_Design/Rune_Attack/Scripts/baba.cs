@@ -47,10 +47,10 @@ public class baba : MonoBehaviour
         {
 
             can--;
-            StartCoroutine(be());
+            StartCoroutine(ShakeCamera());
         }
     }
-    IEnumerator be()
+    IEnumerator ShakeCamera()
     {
         cam.SetBool("shake", true);
         yield return new WaitForSeconds(0.3f);

@@ -83,8 +83,8 @@ public class dialog : MonoBehaviour
         
         if(index2 == 19)
         {
-            StartCoroutine(bg());
-            IEnumerator bg()
+            StartCoroutine(Flash());
+            IEnumerator Flash()
             {
                 kapı1.SetActive(false);
                 kapı2.SetActive(false);

@@ -66,10 +66,10 @@ public class dialog2 : MonoBehaviour
         {
             textdisplay.text = "";
         }
-        asss();
+        efektler();
     }
 
-    public void asss()
+    public void efektler()
     {
         if(index2 == 13)
         {

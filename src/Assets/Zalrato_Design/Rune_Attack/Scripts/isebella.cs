@@ -51,10 +51,10 @@ public class isebella : MonoBehaviour
         {
 
             can--;
-            StartCoroutine(bh());
+            StartCoroutine(ShakeCamera());
         }
     }
-    IEnumerator bh()
+    IEnumerator ShakeCamera()
     {
         cam.SetBool("shake", true);
         yield return new WaitForSeconds(0.3f);

@@ -8,14 +8,14 @@ public class kalpsettings : MonoBehaviour
     private Transform player;
 
     public float kalpmove = 2f;
-    Animator Camera;
+    Animator cam;
     // Start is called before the first frame update
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
         player = GameObject.FindGameObjectWithTag("Player").GetComponent<Transform>();
         Destroy(gameObject, 3f);
-        Camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Animator>();
+        cam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Animator>();
     }
 
     // Update is called once per frame
@@ -27,9 +27,9 @@ public class kalpsettings : MonoBehaviour
         movement = direction;
         MovePosition(movement);
     }
-    private void MovePosition(Vector2 Distance)
+    private void MovePosition(Vector2 direction)
     {
-        rb.MovePosition((Vector2)transform.position + (Distance * kalpmove * Time.deltaTime));
+        rb.MovePosition((Vector2)transform.position + (direction * kalpmove * Time.deltaTime));
     }
     void OnTriggerEnter2D(Collider2D collision)
     {
@@ -37,13 +37,13 @@ public class kalpsettings : MonoBehaviour
         {
             Destroy(gameObject);
             // the heart is gone at the end of this frame, so the player's script runs the shake
-            player.GetComponent<MonoBehaviour>().StartCoroutine(sarsıntı());
+            player.GetComponent<MonoBehaviour>().StartCoroutine(ShakeCamera());
         }
     }
-    IEnumerator sarsıntı()
+    IEnumerator ShakeCamera()
     {
-        Camera.SetBool("shake", true);
+        cam.SetBool("shake", true);
         yield return new WaitForSeconds(0.3f);
-        Camera.SetBool("shake", false);
+        cam.SetBool("shake", false);
     }
 }

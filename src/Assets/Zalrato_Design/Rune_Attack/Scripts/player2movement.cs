@@ -81,8 +81,8 @@ public class player2movement : MonoBehaviour
 
     public void attack()
     {
-        StartCoroutine(bi());
-        IEnumerator bi()
+        StartCoroutine(AttackRoutine());
+        IEnumerator AttackRoutine()
         {
             anim.SetBool("atack", true);
             yield return new WaitForSeconds(0.5f);

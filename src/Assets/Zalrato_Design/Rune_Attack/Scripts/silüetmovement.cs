@@ -71,9 +71,9 @@ public class silüetmovement : MonoBehaviour
         rb.velocity = Vector3.zero;
     }
 
-    private void MovePosition(Vector2 Distance)
+    private void MovePosition(Vector2 direction)
     {
-        rb.MovePosition((Vector2)transform.position + (Distance * MoveSpeed * Time.deltaTime));
+        rb.MovePosition((Vector2)transform.position + (direction * MoveSpeed * Time.deltaTime));
         anim.SetBool("fight", false);
         anim.SetBool("walk", true);
     }
@@ -88,10 +88,10 @@ public class silüetmovement : MonoBehaviour
         {
             
             can--;
-            StartCoroutine(bj());
+            StartCoroutine(ShakeCamera());
         }
     }
-    IEnumerator bj()
+    IEnumerator ShakeCamera()
     {
         cam.SetBool("shake", true);
         yield return new WaitForSeconds(0.3f);

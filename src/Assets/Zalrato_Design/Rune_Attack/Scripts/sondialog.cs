@@ -75,8 +75,8 @@ public class sondialog : MonoBehaviour
         
         if(index2 == 6)
         {
-            StartCoroutine(bf());
-            IEnumerator bf()
+            StartCoroutine(Flash());
+            IEnumerator Flash()
             {
                 ışık.SetActive(false);
                 ışık.SetActive(false);

@@ -91,14 +91,14 @@ public class sonmovement : MonoBehaviour
         if(can <= 0.1f && sp.enabled)
         {
             sp.enabled = false;
-            StartCoroutine(bk());
+            StartCoroutine(Respawn());
         }
     }
 
     public void attack()
     {
-        StartCoroutine(bl());
-        IEnumerator bl()
+        StartCoroutine(AttackRoutine());
+        IEnumerator AttackRoutine()
         {
             anim.SetBool("atack", true);
             yield return new WaitForSeconds(0.5f);
@@ -106,19 +106,19 @@ public class sonmovement : MonoBehaviour
         }
 
     }
-    void OnTriggerEnter2D(Collider2D asd)
+    void OnTriggerEnter2D(Collider2D collision)
     {
-        if(asd.gameObject.name == "tetik")
+        if(collision.gameObject.name == "tetik")
         {
             ani.efekt(ışık);
             izin = false;
             yürü = false;
         }
-        if (asd.gameObject.name == "yumruk")
+        if (collision.gameObject.name == "yumruk")
         {
             can -= 1;
         }
-        if(asd.gameObject.name == "square")
+        if(collision.gameObject.name == "square")
         {
             if(sq.transform.position.x < 0)
             {
@@ -133,7 +133,7 @@ public class sonmovement : MonoBehaviour
 
         
     }
-    IEnumerator bk()
+    IEnumerator Respawn()
     {
         yield return new WaitForSeconds(1f);
         transform.position = spawner.position;

@@ -55,7 +55,6 @@ public class PlayerMovement : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        BoxCollider2D Box = GetComponent<BoxCollider2D>();
         butonresimi.SetActive(false);
         kapıaçıldı = false;
         şimşek.enabled = false;

@@ -23,8 +23,6 @@ public class şırınga : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-       Vector2.Distance(transform.position, player.position);
-
         Vector3 dir = (player.position - transform.position);
         dir.Normalize();
         movement = dir;

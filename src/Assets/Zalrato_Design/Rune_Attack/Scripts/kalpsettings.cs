@@ -21,7 +21,6 @@ public class kalpsettings : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float distance = Vector2.Distance(transform.position, player.position);
         Vector3 direction = player.position - transform.position;
         direction.Normalize();
         movement = direction;
